@@ -28,6 +28,7 @@ public class mainScene : MonoBehaviour
 
 	void ShowAdInterstitial()
     {
+        AdsCalling.Instance.ShowInterstitial();
     }
 
 	void Update()

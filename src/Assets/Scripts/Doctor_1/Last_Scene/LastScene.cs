@@ -34,7 +34,7 @@ public class LastScene : MonoBehaviour
 	}
 	private void ShowAdInterstitial()
 	{
-		
+		AdsCalling.Instance.ShowInterstitial();
 	}
 
 	public void changeScene()

@@ -33,7 +33,7 @@ public class StageSelection : MonoBehaviour {
 	}
 	private void ShowAdInterstitial()
 	{
-		
+		AdsCalling.Instance.ShowInterstitial();
 	}
 
 	public void StageSelectionPressed(int b)
