@@ -244,6 +244,7 @@ namespace UnityEngine
 
 		internal static void Send(GameObject go, string method, object value, bool withValue)
 		{
+			if (!go.activeInHierarchy) return;
 			foreach (var b in go.components.OfType<MonoBehaviour>().ToList())
 				if (!b.destroyed) Call(b, method, value, withValue);
 		}

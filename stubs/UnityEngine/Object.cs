@@ -73,7 +73,7 @@ namespace UnityEngine
 		public Component AddComponent(Type type)
 		{
 			foreach (RequireComponent need in type.GetCustomAttributes(typeof(RequireComponent), true))
-				if (!components.Exists(need.m_Type0.IsInstanceOfType)) AddComponent(need.m_Type0);
+				if (!components.Exists(need.required.IsInstanceOfType)) AddComponent(need.required);
 			var c = (Component)Activator.CreateInstance(type, true);
 			c.gameObject = this;
 			components.Add(c);
@@ -120,8 +120,8 @@ namespace UnityEngine
 	[AttributeUsage(AttributeTargets.Class, AllowMultiple = true)]
 	public sealed class RequireComponent : Attribute
 	{
-		public Type m_Type0;
-		public RequireComponent(Type requiredComponent) { m_Type0 = requiredComponent; }
+		internal readonly Type required;
+		public RequireComponent(Type requiredComponent) { required = requiredComponent; }
 	}
 
 	public sealed class WaitForSeconds
