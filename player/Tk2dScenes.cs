@@ -11,7 +11,7 @@ static partial class Tk2dScenes
 	{
 		("MainMenu", MainMenu),
 		("LevelSelection", LevelSelection),
-		("DressUp", null),
+		("DressUp", DressUp),
 		("WristCheckUp", null),
 		("SurgeryScene", null),
 		("MiniGame", null),
