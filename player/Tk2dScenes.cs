@@ -12,7 +12,7 @@ static partial class Tk2dScenes
 		("MainMenu", MainMenu),
 		("LevelSelection", LevelSelection),
 		("DressUp", null),
-		("WristCheckUp", null),
+		("WristCheckUp", WristCheckUp),
 		("SurgeryScene", null),
 		("MiniGame", null),
 		("HappyFace", HappyFace),
