@@ -13,7 +13,7 @@ static partial class DoctorScenes
 		("MainMenu", MainMenu),
 		("LevelSelection", LevelSelection),
 		("bandageScene", null),
-		("WristCheckup", null),
+		("WristCheckup", WristCheckup),
 		("SurgeryScene", null),
 		("MiniGame", null),
 		("LastScene", LastScene),
