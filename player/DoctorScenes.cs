@@ -12,10 +12,10 @@ static partial class DoctorScenes
 	{
 		("MainMenu", MainMenu),
 		("LevelSelection", LevelSelection),
-		("bandageScene", null),
+		("bandageScene", BandageScene),
 		("WristCheckup", null),
 		("SurgeryScene", null),
-		("MiniGame", null),
+		("MiniGame", MiniGame),
 		("LastScene", LastScene),
 	};
 

@@ -70,9 +70,10 @@ public class DoctorMenuTests : PlayTest
 	public void StageSelectionStartsAfterTheLastStage()
 	{
 		PlayerPrefs.SetInt("stagesUnlocked", 8);
-		Start("doctor", "click Play", "click Stage8");
-		Assert.Equal(2, GameManager.Instance.characterID);
+		Start("doctor", "click Play");
 		Assert.True(Get("ComingSoon").GetComponent<Animator>().enabled);
+		Play("click Stage8");
+		Assert.Equal(2, GameManager.Instance.characterID);
 		NoScriptErrors();
 	}
 
