@@ -13,7 +13,7 @@ static partial class Tk2dScenes
 		("LevelSelection", LevelSelection),
 		("DressUp", null),
 		("WristCheckUp", null),
-		("SurgeryScene", null),
+		("SurgeryScene", SurgeryScene),
 		("MiniGame", null),
 		("HappyFace", HappyFace),
 	};
