@@ -14,7 +14,7 @@ static partial class DoctorScenes
 		("LevelSelection", LevelSelection),
 		("bandageScene", null),
 		("WristCheckup", null),
-		("SurgeryScene", null),
+		("SurgeryScene", SurgeryScene),
 		("MiniGame", null),
 		("LastScene", LastScene),
 	};
