@@ -14,7 +14,7 @@ static partial class DoctorScenes
 		("LevelSelection", LevelSelection),
 		("bandageScene", BandageScene),
 		("WristCheckup", WristCheckup),
-		("SurgeryScene", null),
+		("SurgeryScene", SurgeryScene),
 		("MiniGame", MiniGame),
 		("LastScene", LastScene),
 	};
