@@ -14,7 +14,7 @@ static partial class Tk2dScenes
 		("DressUp", null),
 		("WristCheckUp", null),
 		("SurgeryScene", null),
-		("MiniGame", null),
+		("MiniGame", MiniGame),
 		("HappyFace", HappyFace),
 	};
 
