@@ -14,7 +14,7 @@ static partial class Tk2dScenes
 		("DressUp", DressUp),
 		("WristCheckUp", WristCheckUp),
 		("SurgeryScene", SurgeryScene),
-		("MiniGame", null),
+		("MiniGame", MiniGame),
 		("HappyFace", HappyFace),
 	};
 
