@@ -61,7 +61,7 @@ public class DoctorMenuTests : PlayTest
 		Assert.DoesNotContain("bandageScene", Output);
 		Assert.Equal(1, GameManager.Instance.characterID);
 		Assert.Equal(1, GameManager.Instance.SaveplayerPrefs);
-		Assert.Contains("WristCheckup", Output);
+		Assert.Contains("loaded scene WristCheckup", Output);
 		Play("load LevelSelection", "click Back");
 		Assert.Equal(2, Count("loaded scene MainMenu"));
 	}

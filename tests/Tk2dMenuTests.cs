@@ -44,7 +44,7 @@ public class Tk2dMenuTests : PlayTest
 		Assert.Equal(2, Count("loaded scene MainMenu"));
 		Play("click Play", "click Level2");
 		Assert.Equal(1, Tk2dGameManager.Instance.Chracter);
-		Assert.Contains("WristCheckUp", Output);
+		Assert.Contains("loaded scene WristCheckUp", Output);
 	}
 
 	[Fact]

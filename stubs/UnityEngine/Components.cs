@@ -1,5 +1,5 @@
 // Stand-in for Unity's built-in components that the scripts use: colliders (3D and 2D), renderers,
-// Animator (a controller given as timed steps), AudioSource (state only, no sound), ParticleSystem,
+// Animator (a controller given as timed steps), AudioSource (state only, no sound), ParticleSystem (no effect),
 // Camera (screen = world), Canvas, Sprite and AudioClip.
 using System.Collections.Generic;
 using System.Linq;
@@ -118,8 +118,7 @@ namespace UnityEngine
 
 	public class ParticleSystem : Component
 	{
-		public bool isPlaying { get; private set; }
-		public void Play() => isPlaying = true;
+		public void Play() { }
 	}
 
 	public class Camera : Behaviour
