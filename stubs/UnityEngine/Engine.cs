@@ -113,8 +113,7 @@ namespace UnityEngine
 			Input.key = null;
 		}
 
-		static List<Behaviour> Live() =>
-			objects.Where(o => o.activeInHierarchy).SelectMany(o => o.components.OfType<Behaviour>()).ToList();
+		static List<Behaviour> Live() => Active<Behaviour>(b => true);
 
 		static bool Runs(Behaviour b) => !b.destroyed && b.enabled && b.gameObject.activeInHierarchy;
 
@@ -373,7 +372,6 @@ namespace UnityEngine
 					if (f.GetValue(c) is Object o && map.TryGetValue(o, out var mapped)) f.SetValue(c, mapped);
 		}
 
-		internal static Object FindObjectOfType(Type type) =>
-			objects.Where(o => o.activeInHierarchy).SelectMany(o => o.components).FirstOrDefault(type.IsInstanceOfType);
+		internal static Object FindObjectOfType(Type type) => Active<Component>(type.IsInstanceOfType).FirstOrDefault();
 	}
 }
