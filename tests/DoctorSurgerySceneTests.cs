@@ -47,8 +47,9 @@ public class DoctorSurgerySceneTests : PlayTest
 		Start("doctor", "click Play", "click Stage6");
 		Assert.Equal(new[] { "marker" }, new[] { "marker", "tongs", "Scalpel", "bloodSucker", "Needle" }.Where(n => Get(n).activeSelf));
 		Play(MarkerAndTongs.Take(4).ToArray());
-		Play("press tongs", "move 1150 120", "wait 1");
+		Play("press tongs", "move 640 360 1150 120", "wait 1");
 		Assert.Null(Get("cottonHolder").GetComponent<Image>().sprite);
+		Assert.Equal(0f, Get("liquidOnLine").GetComponent<Image>().color.a); // no liquid on the arm from a bare tongs
 		Play("move 950 120 1150 120", "wait 1", "release");
 		Assert.NotNull(Get("cottonHolder").GetComponent<Image>().sprite);
 		Assert.False(Get("bowl").activeSelf);

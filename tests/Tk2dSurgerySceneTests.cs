@@ -33,6 +33,7 @@ public class Tk2dSurgerySceneTests : PlayTest
 		Assert.Equal(0f, Get("LeftBone").transform.localEulerAngles.z + Get("RightBone").transform.localEulerAngles.z);
 		Play("drag Bjoin -0.13 1.79", "wait 0.6", "drag Bjoin -0.67 1.79", "wait 1.2");
 		Assert.True(Active("Bjoin1") && Active("Bjoin2"));
+		Assert.Null(Get("Bjoin").GetComponent<DragBjoin>()); // done with both joins, the tool lets go
 		Play("drag Wrench -0.13 2.13", "wait 13", "drag Pin -0.44 3.91", "wait 13");
 		Assert.True(Active("StitchAnim") && !Active("Bones"));
 		Play("drag Bandage 0.43 3.43", "wait 4");

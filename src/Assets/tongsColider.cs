@@ -35,15 +35,15 @@ public class tongsColider : MonoBehaviour
     private void OnTriggerStay2D(Collider2D other)
     {
         //make a sound when tool is on arm
-        if(other.gameObject.name == "liqiodOnArm")
+        if((other.gameObject.name == "liqiodOnArm") && (cottonIsDipped == true))
         {
                         if ((batteryLevel <= 1f) && (cottonIsDipped == true) && (surgerySceneObjects.liquidOnLine.GetComponent<AudioSource>().isPlaying == false))
             {
                 surgerySceneObjects.liquidOnLine.GetComponent<AudioSource>().Play();
             }
+            batteryLevel = batteryLevel + rechargeRate;
+            surgerySceneObjects.liquidOnLine.GetComponent<Image>().color = new Color(surgerySceneObjects.liquidOnLine.GetComponent<Image>().color.r, surgerySceneObjects.liquidOnLine.GetComponent<Image>().color.g, surgerySceneObjects.liquidOnLine.GetComponent<Image>().color.b, batteryLevel);
         }
-        batteryLevel = batteryLevel + rechargeRate;
-        surgerySceneObjects.liquidOnLine.GetComponent<Image>().color = new Color(surgerySceneObjects.liquidOnLine.GetComponent<Image>().color.r, surgerySceneObjects.liquidOnLine.GetComponent<Image>().color.g, surgerySceneObjects.liquidOnLine.GetComponent<Image>().color.b, batteryLevel);
         Debug.Log("colloding == "+batteryLevel);
     }
     IEnumerator rotateTongsBack()

@@ -70,6 +70,6 @@ public class DragMask : MonoBehaviour {
 		iTween.MoveTo(Cotton,iTween.Hash("x",0f,"time",1f,"easetype",iTween.EaseType.linear));
 		iTween.MoveTo(Bowl,iTween.Hash("x",-1.5f,"time",1f,"easetype",iTween.EaseType.linear));
 		iTween.MoveTo(Picker,iTween.Hash("x",1.5f,"time",1f,"easetype",iTween.EaseType.linear));
-		Destroy(gameObject.GetComponent<DragThermometer>());
+		Destroy(gameObject.GetComponent<DragMask>());
 	}
 }

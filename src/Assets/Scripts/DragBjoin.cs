@@ -102,6 +102,6 @@ public class DragBjoin : MonoBehaviour {
 		StarParticle.SetActive (true);
 		iTween.MoveTo (gameObject, iTween.Hash ("x", -8.0f, "time", 1f,"easetype",iTween.EaseType.linear));
 		iTween.MoveTo (rench, iTween.Hash ("x", 0f, "time", 1f,"easetype",iTween.EaseType.linear));
-		Destroy (gameObject.GetComponent<DragThermometer> ());
+		Destroy (gameObject.GetComponent<DragBjoin> ());
 	}
 }

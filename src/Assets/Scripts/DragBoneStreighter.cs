@@ -91,7 +91,7 @@ public class DragBoneStreighter : MonoBehaviour
 		StarParticle.SetActive (true);
 		iTween.MoveTo(gameObject, iTween.Hash("x", -8f, "time", 1f, "easetype", iTween.EaseType.linear));
 		iTween.MoveTo(Bjoin, iTween.Hash("x", 0f, "time", 1f, "easetype", iTween.EaseType.linear));
-		Destroy(gameObject.GetComponent<DragThermometer>());
+		Destroy(gameObject.GetComponent<DragBoneStreighter>());
 
 	}
 

@@ -64,7 +64,7 @@ public class DragDripPin : MonoBehaviour
 		iTween.MoveTo(gameObject, iTween.Hash("x", -8f, "time", 1f, "easetype", iTween.EaseType.linear));
 		iTween.MoveTo(DripStand, iTween.Hash("x", -8f, "time", 1f, "easetype", iTween.EaseType.linear));
 		iTween.MoveTo(OxygenMask, iTween.Hash("x", 0f, "time", 1f, "easetype", iTween.EaseType.linear));
-		Destroy(gameObject.GetComponent<DragStetho>());
+		Destroy(gameObject.GetComponent<DragDripPin>());
 
 	}
 

@@ -45,7 +45,6 @@ public class DragScalpel : MonoBehaviour
             if (ScalpelCollider.GetComponent<BoxCollider>().bounds.Intersects(Wounds.transform.GetChild(i).GetComponent<BoxCollider>().bounds))
             {
               
-                iscollide = true;
                 Debug.Log("collide");
 
                 Wounds.transform.GetChild(i).GetComponent<AudioSource>().enabled = true;
@@ -55,6 +54,7 @@ public class DragScalpel : MonoBehaviour
         }
         if(Wounds.transform.GetChild(0).GetComponent<MeshRenderer>().enabled==true && Wounds.transform.GetChild(1).GetComponent<MeshRenderer>().enabled == true && Wounds.transform.GetChild(2).GetComponent<MeshRenderer>().enabled == true && Wounds.transform.GetChild(3).GetComponent<MeshRenderer>().enabled == true)
         {
+            iscollide = true;
             onComplete();
         }
 

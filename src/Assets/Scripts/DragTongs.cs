@@ -110,6 +110,6 @@ public class DragTongs : MonoBehaviour {
 		CottonEffect.SetActive(false);
 		iTween.MoveTo (gameObject, iTween.Hash ("x", -8, "time", 1, "easetype", iTween.EaseType.linear));
 		iTween.MoveTo (Scalpel, iTween.Hash ("x", 0, "time", 1, "easetype", iTween.EaseType.linear));
-		Destroy (gameObject.GetComponent<DragThermometer> ());
+		Destroy (gameObject.GetComponent<DragTongs> ());
 	}
 }

@@ -86,7 +86,7 @@ public class DragWrench : MonoBehaviour {
 		iTween.MoveTo (gameObject, iTween.Hash ("x", -8, "time", 1, "easetype", iTween.EaseType.linear));
 		iTween.MoveTo (Retracter, iTween.Hash ("x", -8, "time", 1, "easetype", iTween.EaseType.linear));
 		iTween.MoveTo (Pin, iTween.Hash ("x", 0, "time", 1, "easetype", iTween.EaseType.linear));
-		Destroy (gameObject.GetComponent<DragThermometer> ());
+		Destroy (gameObject.GetComponent<DragWrench> ());
 	}
 
 }
