@@ -37,7 +37,7 @@ public class tongsColider : MonoBehaviour
         //make a sound when tool is on arm
         if((other.gameObject.name == "liqiodOnArm") && (cottonIsDipped == true))
         {
-                        if ((batteryLevel <= 1f) && (cottonIsDipped == true) && (surgerySceneObjects.liquidOnLine.GetComponent<AudioSource>().isPlaying == false))
+                        if ((batteryLevel <= 1f) && (surgerySceneObjects.liquidOnLine.GetComponent<AudioSource>().isPlaying == false))
             {
                 surgerySceneObjects.liquidOnLine.GetComponent<AudioSource>().Play();
             }
