@@ -15,10 +15,10 @@ public class dripColider : MonoBehaviour
 
 			gameObject.GetComponent<BoxCollider2D>().enabled = false;
 
-			StartCoroutine(showTemprature());
+			StartCoroutine(showDripStand());
 		}
 	}
-	IEnumerator showTemprature()
+	IEnumerator showDripStand()
 	{	
 		yield return new WaitForSeconds(1f);
 		checkupSceneObjects.dripBottleStand.SetActive(true);

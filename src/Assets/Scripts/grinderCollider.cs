@@ -18,11 +18,11 @@ public class grinderCollider : MonoBehaviour
 			if(GameManager.Instance.grinderCount == 4)
 			{
 				Debug.Log("working fine");
-				StartCoroutine(showTemprature());
+				StartCoroutine(moveGrinderOut());
 			}
 		}
 	}
-	IEnumerator showTemprature()
+	IEnumerator moveGrinderOut()
 	{	
 		yield return new WaitForSeconds(1f);
 		surgerySceneObjects.moveGrinder = true;

@@ -15,10 +15,10 @@ public class oxyColider : MonoBehaviour
 			checkupSceneObjects.oxyCylinder.SetActive(true);
 			gameObject.GetComponent<BoxCollider2D>().enabled = false;
 
-			StartCoroutine(showTemprature());
+			StartCoroutine(showOxySteam());
 		}
 	}
-	IEnumerator showTemprature()
+	IEnumerator showOxySteam()
 	{	
 		yield return new WaitForSeconds(1f);
 		checkupSceneObjects.oxySteam.SetActive(true);

@@ -19,11 +19,11 @@ public class scalpelColider : MonoBehaviour
 			if(GameManager.Instance.cutCount == 4)
 			{
 				Debug.Log("working fine");
-				StartCoroutine(showTemprature());
+				StartCoroutine(showCutComplete());
 			}
 		}
 	}
-	IEnumerator showTemprature()
+	IEnumerator showCutComplete()
 	{	
 		yield return new WaitForSeconds(1f);
 		surgerySceneObjects.cutParts.SetActive(false);

@@ -16,11 +16,11 @@ public class BSCollision : MonoBehaviour
 			gameObject.GetComponent<BoxCollider2D> ().enabled = false;
 			gameObject.GetComponent<Image> ().enabled = false;
 			surgerySceneObjects.BoneStraightnerPerform.SetActive (true);
-			StartCoroutine (showTemprature ());
+			StartCoroutine (rotateBones ());
 		}
 	}
 
-	IEnumerator showTemprature()
+	IEnumerator rotateBones()
 	{
 		yield return new WaitForSeconds (1f);
 		surgerySceneObjects.URBone.GetComponent<Animator> ().Play ("rotateBones");

@@ -22,7 +22,7 @@ public class BloodSuckerColider : MonoBehaviour
 			if (GameManager.Instance.bloodCount == 6) 
 			{
 				Debug.Log ("working fine");
-				StartCoroutine(showTemprature());
+				StartCoroutine(showWoundOpenner());
 			}
 		}	
 	}
@@ -34,7 +34,7 @@ public class BloodSuckerColider : MonoBehaviour
 
 	}
 
-	IEnumerator showTemprature()
+	IEnumerator showWoundOpenner()
 	{
 		yield return new WaitForSeconds (1.5f);
 		surgerySceneObjects.movebloodSucker = true;

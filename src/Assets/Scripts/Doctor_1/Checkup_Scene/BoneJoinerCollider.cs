@@ -54,7 +54,7 @@ public class BoneJoinerCollider : MonoBehaviour
 				surgerySceneObjects.BoneJoinerRightPos.GetComponent<Image> ().enabled = false;
 				surgerySceneObjects.BoneJoinerRightPos.GetComponent<Animator> ().enabled = false;
 				surgerySceneObjects.BoneJoinerRightApply.SetActive (true);
-				StartCoroutine (showTemprature ());
+				StartCoroutine (showBoneJoinerLeft ());
 			}
 			else if (surgerySceneObjects.dragBoneJoinerleft == true) 
 			{
@@ -91,7 +91,7 @@ public class BoneJoinerCollider : MonoBehaviour
 			}
 		}
 	}
-	IEnumerator showTemprature()
+	IEnumerator showBoneJoinerLeft()
 	{
 		yield return new WaitForSeconds (1f);
 		surgerySceneObjects.moveBjoinR = false;

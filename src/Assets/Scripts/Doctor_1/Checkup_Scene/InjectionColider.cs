@@ -16,11 +16,11 @@ public class InjectionColider : MonoBehaviour
 				checkupSceneObjects.injection.GetComponent<Animator> ().enabled = true;
 				checkupSceneObjects.injection.GetComponent<Animator>().Play("injectionPerforming");
 				checkupSceneObjects.injection.GetComponent<AudioSource>().Play();
-				StartCoroutine(showTemprature());
+				StartCoroutine(showNextBtn());
 			}	
 		}
 
-		IEnumerator showTemprature()
+		IEnumerator showNextBtn()
 		{
 			yield return new WaitForSeconds (2f);
 			checkupSceneObjects.balloons.SetActive (true);
