@@ -8,7 +8,7 @@ public class DragPicker : MonoBehaviour
     private Vector3 screenPoint;
     private Vector3 offset;
     bool iscollide;
-    float tmp;
+    float cottonEffectAlpha;
     void OnMouseDown()
     {
         if (!iscollide)
@@ -135,8 +135,8 @@ public class DragPicker : MonoBehaviour
                 if (CottonEffect.GetComponent<tk2dSprite>().color.a < 1f)
                 {
 
-                    tmp = tmp + 0.01f;
-                    CottonEffect.GetComponent<tk2dSprite>().color = new Color(1f, 1f, 1f, tmp);
+                    cottonEffectAlpha = cottonEffectAlpha + 0.01f;
+                    CottonEffect.GetComponent<tk2dSprite>().color = new Color(1f, 1f, 1f, cottonEffectAlpha);
 
 
 

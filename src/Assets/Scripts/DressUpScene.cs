@@ -27,16 +27,16 @@ public class DressUpScene : MonoBehaviour {
 	public void onNextClick (GameObject MyButton) {
 		MyButton.GetComponent<tk2dButton> ().enabled = false;
 		
-		int temp = PlayerPrefs.GetInt ("GameLevel");
+		int gameLevel = PlayerPrefs.GetInt ("GameLevel");
 		if (Tk2dGameManager.Instance.Chracter == 1) {
 			
 			Tk2dGameManager.Instance.LevelId = 1;
-			if(temp<2){
+			if(gameLevel<2){
 				PlayerPrefs.SetInt ("GameLevel", 2);
 			}
 		} else {
 			Tk2dGameManager.Instance.LevelId = 5;
-			if(temp<6){
+			if(gameLevel<6){
 				PlayerPrefs.SetInt ("GameLevel", 6);
 			}
 		}

@@ -29,16 +29,16 @@ public class SurgeryScript : MonoBehaviour {
 	public void onNextClick (GameObject MyButton) {
 		MyButton.GetComponent<tk2dButton> ().enabled = false;
 		
-		int temp = PlayerPrefs.GetInt ("GameLevel");
+		int gameLevel = PlayerPrefs.GetInt ("GameLevel");
 		if (Tk2dGameManager.Instance.Chracter == 1) {
 			
 			Tk2dGameManager.Instance.LevelId = 3;
-			if(temp<4){
+			if(gameLevel<4){
 				PlayerPrefs.SetInt ("GameLevel", 4);
 			}
 		} else {
 			Tk2dGameManager.Instance.LevelId = 7;
-			if(temp<8){
+			if(gameLevel<8){
 				PlayerPrefs.SetInt ("GameLevel", 8);
 			}
 		}
