@@ -1,4 +1,4 @@
-// The doctor game's cleaning mini-game (MiniGame, job 12) and bandage scene (bandageScene, job 13),
+// The doctor game's cleaning mini-game (MiniGame) and bandage scene (bandageScene),
 // in canvas pixels: the tools wait on the right, the dirt spots and the food lie in rows.
 using UnityEngine;
 using static Build;

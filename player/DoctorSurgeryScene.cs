@@ -1,4 +1,4 @@
-// The doctor game's surgery scene (job 11), in canvas pixels: the tools come one by one to the tray
+// The doctor game's surgery scene, in canvas pixels: the tools come one by one to the tray
 // on the right (their pivot is their tip); the targets that they meet lie on the wound in the middle.
 using System;
 using UnityEngine;

@@ -1,4 +1,4 @@
-// The doctor game's wrist check-up (job 10), in canvas pixels: checkupController shows the tools in
+// The doctor game's wrist check-up, in canvas pixels: checkupController shows the tools in
 // turn (thermometer, stethoscope, blood pressure, drip, oxygen, injection); the tools' scripts meet targets.
 using UnityEngine;
 using static Build;

@@ -1,4 +1,4 @@
-// The tk2d game's dress-up scene (job 3): the patient, the shirt, cap and electrode tools with
+// The tk2d game's dress-up scene: the patient, the shirt, cap and electrode tools with
 // their blinking pointers, the x-ray machine, and the Next button that comes in at the end.
 using UnityEngine;
 using static Build;

@@ -1,4 +1,4 @@
-// The tk2d game's check-up scene (WristCheckUp, job 4): the patient, the loading screen, the caps and
+// The tk2d game's check-up scene (WristCheckUp): the patient, the loading screen, the caps and
 // the tools in turn, thermometer to injection, each waiting off-screen (x 8) until the one before calls it.
 using UnityEngine;
 using static Build;

@@ -1,4 +1,4 @@
-// The doctor game's cleaning mini-game (job 12) and bandage scene (job 13).
+// The doctor game's cleaning mini-game and bandage scene.
 using System.Linq;
 using UnityEngine;
 using Xunit;

@@ -1,4 +1,4 @@
-// The doctor game's menus: main menu (job 8), stage selection (job 9), last scene (job 14).
+// The doctor game's menus: main menu, stage selection, last scene.
 using UnityEngine;
 using UnityEngine.UI;
 using Xunit;

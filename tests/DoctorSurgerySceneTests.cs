@@ -1,4 +1,4 @@
-// The doctor game's surgery scene (job 11): marker, tongs, scalpel, blood sucker, wound opener,
+// The doctor game's surgery scene: marker, tongs, scalpel, blood sucker, wound opener,
 // grinder, bone straightener, bone joiners, wrench and needle; Next saves the stage.
 using System.Linq;
 using UnityEngine;

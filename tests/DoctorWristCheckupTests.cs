@@ -1,4 +1,4 @@
-// The doctor game's wrist check-up (job 10): every tool in turn, Next saving the stage; the second
+// The doctor game's wrist check-up: every tool in turn, Next saving the stage; the second
 // patient; back.
 using UnityEngine;
 using UnityEngine.UI;

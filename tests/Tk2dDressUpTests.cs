@@ -1,4 +1,4 @@
-// The tk2d game's dress-up scene (job 3): shirt, cap, electrodes and x-ray, then Next.
+// The tk2d game's dress-up scene: shirt, cap, electrodes and x-ray, then Next.
 using UnityEngine;
 using Xunit;
 

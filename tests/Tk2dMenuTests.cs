@@ -1,4 +1,4 @@
-// The tk2d game's menus: main menu (job 1), level selection (job 2), happy face (job 7).
+// The tk2d game's menus: main menu, level selection, happy face.
 using UnityEngine;
 using Xunit;
 

@@ -1,4 +1,4 @@
-// The tk2d game's germ mini-game (job 6): germs wander in their bounds, the gun shoots them, all
+// The tk2d game's germ mini-game: germs wander in their bounds, the gun shoots them, all
 // dead saves progress and opens the happy face; time running out shows replay.
 using System.Linq;
 using UnityEngine;

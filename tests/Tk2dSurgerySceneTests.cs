@@ -1,4 +1,4 @@
-// The tk2d surgery scene (job 5): marker to bandage, cleaning with the tongs (patient 1) or the picker (patient 2).
+// The tk2d surgery scene: marker to bandage, cleaning with the tongs (patient 1) or the picker (patient 2).
 using System;
 using System.Linq;
 using UnityEngine;

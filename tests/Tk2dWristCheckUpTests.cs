@@ -1,4 +1,4 @@
-// The tk2d game's check-up (job 4): the tools in turn, the caps, Next; a tool dropped short.
+// The tk2d game's check-up: the tools in turn, the caps, Next; a tool dropped short.
 using UnityEngine;
 using Xunit;
 
