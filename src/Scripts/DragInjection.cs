@@ -40,7 +40,7 @@ public class DragInjection : MonoBehaviour
 	}
 	public void FillInjection()
 	{
-		iTween.MoveTo(gameObject,iTween.Hash("y",gameObject.transform.position.y + -0.5f,"time",0.7f,"easetype",iTween.EaseType.linear,"oncompletetarget",gameObject,"oncomplete","FillWithMedic"));
+		iTween.MoveTo(gameObject,iTween.Hash("y",gameObject.transform.position.y - 0.5f,"time",0.7f,"easetype",iTween.EaseType.linear,"oncompletetarget",gameObject,"oncomplete","FillWithMedic"));
 	}
 	public void FillWithMedic()
 	{

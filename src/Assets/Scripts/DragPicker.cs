@@ -72,7 +72,7 @@ public class DragPicker : MonoBehaviour
     public void ShowCottonWithMedic()
     {
         gameObject.GetComponent<AudioSource>().enabled = true;
-        iTween.MoveTo(gameObject, iTween.Hash("y", gameObject.transform.position.y + -0.5f, "time", 0.7f, "easetype", iTween.EaseType.linear, "oncompletetarget", gameObject, "oncomplete", "MoveToolUp"));
+        iTween.MoveTo(gameObject, iTween.Hash("y", gameObject.transform.position.y - 0.5f, "time", 0.7f, "easetype", iTween.EaseType.linear, "oncompletetarget", gameObject, "oncomplete", "MoveToolUp"));
 
     }
     public void MoveToolUp()
@@ -81,7 +81,7 @@ public class DragPicker : MonoBehaviour
     }
     public void MoveToolDown()
     {
-        iTween.MoveTo(gameObject, iTween.Hash("y", gameObject.transform.position.y + -0.2f, "time", 0.7f, "easetype", iTween.EaseType.linear, "oncompletetarget", gameObject, "oncomplete", "BackToPosition"));
+        iTween.MoveTo(gameObject, iTween.Hash("y", gameObject.transform.position.y - 0.2f, "time", 0.7f, "easetype", iTween.EaseType.linear, "oncompletetarget", gameObject, "oncomplete", "BackToPosition"));
     }
     void OnMouseDrag()
     {
