@@ -36,22 +36,22 @@ public class StageSelection : MonoBehaviour {
 		AdsCalling.Instance.ShowInterstitial();
 	}
 
-	public void StageSelectionPressed(int b)
+	public void StageSelectionPressed(int stage)
 	{
-		GameManager.Instance.SaveplayerPrefs = b;
-		if(b ==1 || b==5)
+		GameManager.Instance.SaveplayerPrefs = stage;
+		if(stage ==1 || stage==5)
 		{
 			Debug.Log ("Coming in 1 success" + GameManager.Instance.StageSelected);
 			Application.LoadLevel ("WristCheckup");
-		}else if(b ==2 || b==6)
+		}else if(stage ==2 || stage==6)
 		{
 			Debug.Log ("Coming in 2 success" + GameManager.Instance.StageSelected);
 			Application.LoadLevel ("SurgeryScene");
-		}else if(b ==3 || b==7)
+		}else if(stage ==3 || stage==7)
 		{
 			Debug.Log ("Coming in 3 success" + GameManager.Instance.StageSelected);
 			Application.LoadLevel ("MiniGame");
-		}else if(b ==4 || b==8)
+		}else if(stage ==4 || stage==8)
 		{
 			Debug.Log ("Coming in 3 success" + GameManager.Instance.StageSelected);
 			Application.LoadLevel ("bandageScene");
@@ -61,9 +61,9 @@ public class StageSelection : MonoBehaviour {
 
 	}
 
-	public void characterNumber(int c)
+	public void characterNumber(int character)
 	{
-		GameManager.Instance.characterID = c;
+		GameManager.Instance.characterID = character;
 	}
 		
 	public void changeScene()
